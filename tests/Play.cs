@@ -1,0 +1,55 @@
+using System;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// A fresh run of the game for one test: its own save folder, the engine and the scripts' static
+/// fields as at a program start, a seeded Random, and the example's scene. Saves made before the
+/// first command are what the game finds at launch.
+/// </summary>
+public sealed class Play
+{
+	public readonly GameScene Scene;
+	public readonly string DataPath = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+
+	public Play(int seed = 1)
+	{
+		Environment.SetEnvironmentVariable("GAME_DATA_PATH", DataPath);
+		Engine.Reset();
+		SocialConnector.shares.Clear();
+		foreach (Type t in typeof(GameManager).Assembly.GetTypes()) {
+			if (t.IsSubclassOf(typeof(MonoBehaviour))) {
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)) {
+					f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+				}
+				t.TypeInitializer?.Invoke(null, null);
+			}
+		}
+		UnityEngine.Random.InitState(seed);
+		Scene = new GameScene();
+	}
+
+	/// <summary>Runs the commands and returns what the screen showed after the last.</summary>
+	public string Do(params string[] commands)
+	{
+		string screen = string.Empty;
+		foreach (string command in commands) {
+			screen = Scene.Command(command);
+		}
+		return screen;
+	}
+
+	public Vector3 Hero => Scene.Hero.transform.localPosition;
+	public string Score => Scene.Manager.ScoreText.text;
+	public string Levels => Scene.Manager.LvText.text;
+
+	/// <summary>Puts the hero down at x, as if it had run there.</summary>
+	public void Teleport(float x, float y)
+	{
+		Scene.Hero.transform.localPosition = new Vector3(x, y, 0f);
+	}
+}
