@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
@@ -13,6 +14,20 @@ using Xunit;
 /// </summary>
 public sealed class Play
 {
+	/// <summary>The scripts' static fields as the program starts, taken before any test runs.</summary>
+	static readonly Dictionary<FieldInfo, object> Initial = new Dictionary<FieldInfo, object>();
+
+	static Play()
+	{
+		foreach (Type t in typeof(GameManager).Assembly.GetTypes()) {
+			if (t.IsSubclassOf(typeof(MonoBehaviour))) {
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)) {
+					Initial[f] = f.GetValue(null);
+				}
+			}
+		}
+	}
+
 	public readonly GameScene Scene;
 	public readonly string DataPath = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
 
@@ -21,13 +36,8 @@ public sealed class Play
 		Environment.SetEnvironmentVariable("GAME_DATA_PATH", DataPath);
 		Engine.Reset();
 		SocialConnector.shares.Clear();
-		foreach (Type t in typeof(GameManager).Assembly.GetTypes()) {
-			if (t.IsSubclassOf(typeof(MonoBehaviour))) {
-				foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)) {
-					f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-				}
-				t.TypeInitializer?.Invoke(null, null);
-			}
+		foreach (KeyValuePair<FieldInfo, object> f in Initial) {
+			f.Key.SetValue(null, f.Value);
 		}
 		UnityEngine.Random.InitState(seed);
 		Scene = new GameScene();
