@@ -17,7 +17,6 @@ public class GameScene
 	public readonly GameManager Manager;
 	public readonly GoogleMobileAdsScript Ads;
 	public readonly Camera Camera;
-	public readonly GameObject FinalBossPrefab;
 	/// <summary>The UI elements that take pointer input, by name.</summary>
 	public readonly Dictionary<string, GameObject> Controls = new Dictionary<string, GameObject>();
 	readonly Dictionary<string, UnityAction> downs = new Dictionary<string, UnityAction>();
@@ -58,7 +57,6 @@ public class GameScene
 			Engine.MakePrefab(e);
 			enemies[i] = e;
 		}
-		FinalBossPrefab = enemies[7];
 		GameObject lancer = Ally<CubeLancerScript>("Lancer", "Untagged", "CubladeLance");
 		GameObject archer = Ally<CubeArcherScript>("Archer", "ArcherBody", null);
 		archer.GetComponent<CubeArcherScript>().CubladeArrowPrefav = arrow;

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class LaunchTests
@@ -9,5 +10,38 @@ public class LaunchTests
 		Play play = new Play();
 		string screen = play.Do("wait 1");
 		Assert.Contains("buttons: Title Left Right ScreenLock TutoBtn\n", screen);
+	}
+
+	[Fact]
+	public void LaunchWithSavesShowsDistancesLevelsAndTheSpinButton()
+	{
+		Play play = new Play();
+		PlayerPrefs.SetInt("CubeLv", 5);
+		PlayerPrefs.SetInt("CubeArcherLv", 3);
+		PlayerPrefs.SetInt("BestDist", 120);
+		PlayerPrefs.SetInt("TotalDist", 900);
+		string screen = play.Do("wait 1");
+		Assert.Equal("0m\nBEST 120m\nTOTAL 900m", play.Score);
+		Assert.Equal("\n\n\n\na%5\nc%3", play.Levels);
+		Assert.Equal("TAP TO CHOOSE EQUIP", play.Scene.Manager.NewText.text);
+		Assert.Contains("buttons: Title Left Right SpinBtn PauseBtn TweetBtn ResetBtn(disabled) ScreenLock\n", screen);
+	}
+
+	[Fact]
+	public void TheTitleBlinksAndTheSplashPanelGoesAfter120Frames()
+	{
+		Play play = new Play();
+		play.Do("wait 1");
+		Material title = play.Scene.Controls["Title"].GetComponent<Image>().material;
+		float low = 1f;
+		for (int frame = 2; frame <= 120; frame++) {
+			play.Do("wait 1");
+			low = System.Math.Min(low, title.color.a);
+		}
+		Assert.NotNull(GameObject.Find("Splash"));
+		Assert.InRange(low, 0.06f, 0.1f);
+		Assert.True(title.color.a > 0.8f);
+		play.Do("wait 1");
+		Assert.Null(GameObject.Find("Splash"));
 	}
 }

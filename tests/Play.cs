@@ -31,8 +31,9 @@ public sealed class Play
 	public readonly GameScene Scene;
 	public readonly string DataPath = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
 
-	public Play(int seed = 1)
+	public Play(int seed = 1, string dataPath = null)
 	{
+		DataPath = dataPath ?? DataPath;
 		Environment.SetEnvironmentVariable("GAME_DATA_PATH", DataPath);
 		Engine.Reset();
 		SocialConnector.shares.Clear();
@@ -54,12 +55,24 @@ public sealed class Play
 	}
 
 	public Vector3 Hero => Scene.Hero.transform.localPosition;
+	public GroundScript Ground => GameObject.Find("Ground").GetComponent<GroundScript>();
 	public string Score => Scene.Manager.ScoreText.text;
 	public string Levels => Scene.Manager.LvText.text;
 
-	/// <summary>Puts the hero down at x, as if it had run there.</summary>
+	/// <summary>Puts the hero at x and y, as if it had run there.</summary>
 	public void Teleport(float x, float y)
 	{
 		Scene.Hero.transform.localPosition = new Vector3(x, y, 0f);
+	}
+
+	/// <summary>A copy of the prefab placed relative to the hero, as a platform would place it.</summary>
+	public GameObject Spawn(GameObject prefab, float dx, float dy)
+	{
+		return UnityEngine.Object.Instantiate(prefab, Scene.Hero.transform.position + new Vector3(dx, dy, 0f), Quaternion.identity);
+	}
+
+	public static List<GameObject> All(string name)
+	{
+		return Engine.objects.FindAll(o => o.name == name && o.inScene);
 	}
 }
