@@ -80,4 +80,49 @@ public class ProgressTests
 		Assert.Contains("SonicText: 1/1  z", screen);
 		Assert.Contains(" SonicBtn ", screen);
 	}
+
+	[Fact]
+	public void TheFinalBossComesOncePast1400AndItsDefeatBringsThePrincessAndACostume()
+	{
+		Play play = Running(40);
+		play.Teleport(1380f, 60f);
+		play.Do("wait 10");
+		Assert.Empty(Play.All("Enemy(Clone)").FindAll(e => e.transform.localScale.x == 8f));
+		play.Teleport(1450f, 60f);
+		play.Do("wait 60");
+		Assert.Single(Play.All("Enemy(Clone)").FindAll(e => e.transform.localScale.x == 8f));
+		Assert.Equal(1, GameManager.DefeatLastBoss);
+
+		play = Running(40);
+		play.Spawn(play.Ground.EnemyBossHighPrefav, 4.6f, 0f);
+		play.Do("wait 2");
+		Assert.Equal("BEAT FINAL BOSS! CONGRATS! +10EXP  0m\n", play.Score);
+		play.Do("wait 200");
+		Assert.Empty(Play.All("Princess(Clone)"));
+		Assert.StartsWith("BEAT FINAL BOSS!", play.Score);
+		play.Do("wait 60");
+		Assert.Equal("0m\n", play.Score);
+		GameObject princess = Play.All("Princess(Clone)")[0];
+		Assert.Equal(play.Hero.x + 7f, princess.transform.localPosition.x, 1);
+		Mesh skin = princess.GetComponentsInChildren<MeshFilter>()[0].mesh;
+		Assert.Equal(5f / 8, skin.uv[6].x);
+		play.Do("press X", "wait 30", "release X");
+		Assert.Equal(6f / 8, skin.uv[6].x);
+		Assert.True(princess.transform.localPosition.x > play.Hero.x - 10f);
+		play.Spawn(play.Ground.EnemyPrefav, 0f, 0f);
+		play.Do("wait 2", "click ResetBtn");
+		Assert.Equal("NEW! LOVELY GUY  \n                                   x", play.Scene.Manager.NewText.text);
+		Assert.Equal(1, PlayerPrefs.GetInt("EquipH", 0));
+	}
+
+	[Fact]
+	public void EachSoundPlaysOnceAndAHitSilencesTheJumpOfTheSameFrame()
+	{
+		Play play = Running(1);
+		Assert.Contains("sounds: Jump\n", play.Do("wait 200"));
+		play.Teleport(0f, 40f);
+		play.Spawn(play.Ground.EnemyLowPrefav, 1.45f, 0f);
+		string screen = play.Do("wait 2");
+		Assert.Contains("sounds: Hit\n", screen);
+	}
 }
