@@ -3,14 +3,6 @@ using Xunit;
 
 public class CombatTests
 {
-	static Play Running(int heroLevel)
-	{
-		Play play = new Play();
-		PlayerPrefs.SetInt("CubeLv", heroLevel);
-		play.Do("wait 1", "click Title", "wait 1");
-		return play;
-	}
-
 	static GameObject At(GameObject prefab, Vector3 position)
 	{
 		return Object.Instantiate(prefab, position, Quaternion.identity);
@@ -19,7 +11,7 @@ public class CombatTests
 	[Fact]
 	public void BladeHitsShowHealthAndASpinningKillGivesSavedExp()
 	{
-		Play play = Running(1);
+		Play play = Play.Running(1);
 		GameObject banana = play.Ground.EnemyLowPrefav;
 		play.Spawn(banana, 5.4f, 0f);
 		string screen = play.Do("wait 1");
@@ -37,7 +29,7 @@ public class CombatTests
 	[Fact]
 	public void PlatformsSpawnAnOpeningEnemyOnFarPlatformsAndABossWaveAt200()
 	{
-		Play play = Running(2);
+		Play play = Play.Running(2);
 		Assert.Equal(3, Play.All("Enemy(Clone)").Count);
 		play.Teleport(220f, 60f);
 		play.Do("wait 60");
@@ -56,7 +48,7 @@ public class CombatTests
 	[Fact]
 	public void FireThrowersThrowFireThatKillsTheHeroOrAnAlly()
 	{
-		Play play = Running(2);
+		Play play = Play.Running(2);
 		play.Spawn(play.Ground.LancerPrefav, 20f, 0f);
 		GameObject fire = play.Ground.EnemyBossMidPrefav.GetComponent<FireThrowScript>().FireCubePrefav;
 		play.Spawn(fire, 20f, 0f);
@@ -73,7 +65,7 @@ public class CombatTests
 	[Fact]
 	public void AlliesComeFromLevel2FollowAndTheirWeaponsKillsGiveTheirExp()
 	{
-		Play play = Running(2);
+		Play play = Play.Running(2);
 		GameObject archer = At(play.Ground.ArcherPrefav, new Vector3(27f, 4f, 0f));
 		GameObject lancer = play.Spawn(play.Ground.LancerPrefav, 30f, 0f);
 		play.Do("wait 30");

@@ -44,6 +44,15 @@ public sealed class Play
 		Scene = new GameScene();
 	}
 
+	/// <summary>A run just started by a tap on the title, with the hero at the given level.</summary>
+	public static Play Running(int heroLevel)
+	{
+		Play play = new Play();
+		PlayerPrefs.SetInt("CubeLv", heroLevel);
+		play.Do("wait 1", "click Title", "wait 1");
+		return play;
+	}
+
 	/// <summary>Runs the commands and returns what the screen showed after the last.</summary>
 	public string Do(params string[] commands)
 	{

@@ -3,14 +3,6 @@ using Xunit;
 
 public class ProgressTests
 {
-	static Play Running(int heroLevel)
-	{
-		Play play = new Play();
-		PlayerPrefs.SetInt("CubeLv", heroLevel);
-		play.Do("wait 1", "click Title", "wait 1");
-		return play;
-	}
-
 	[Fact]
 	public void ExpReachingTheThresholdRaisesTheLevelShowsItSavesItAndPlaysTheSound()
 	{
@@ -58,7 +50,7 @@ public class ProgressTests
 	[Fact]
 	public void SonicStopsTimeZoomsFansOutEdgesAndUsesTheStock()
 	{
-		Play play = Running(10);
+		Play play = Play.Running(10);
 		Assert.Equal("1/1  z", play.Scene.Manager.SonicText.text);
 		string screen = play.Do("click SonicBtn");
 		Assert.Equal(63, Play.All("SonicEdge(Clone)").Count);
@@ -84,7 +76,7 @@ public class ProgressTests
 	[Fact]
 	public void TheFinalBossComesOncePast1400AndItsDefeatBringsThePrincessAndACostume()
 	{
-		Play play = Running(40);
+		Play play = Play.Running(40);
 		play.Teleport(1380f, 60f);
 		play.Do("wait 10");
 		Assert.Empty(Play.All("Enemy(Clone)").FindAll(e => e.transform.localScale.x == 8f));
@@ -93,7 +85,7 @@ public class ProgressTests
 		Assert.Single(Play.All("Enemy(Clone)").FindAll(e => e.transform.localScale.x == 8f));
 		Assert.Equal(1, GameManager.DefeatLastBoss);
 
-		play = Running(40);
+		play = Play.Running(40);
 		play.Spawn(play.Ground.EnemyBossHighPrefav, 4.6f, 0f);
 		play.Do("wait 2");
 		Assert.Equal("BEAT FINAL BOSS! CONGRATS! +10EXP  0m\n", play.Score);
@@ -118,7 +110,7 @@ public class ProgressTests
 	[Fact]
 	public void EachSoundPlaysOnceAndAHitSilencesTheJumpOfTheSameFrame()
 	{
-		Play play = Running(1);
+		Play play = Play.Running(1);
 		Assert.Contains("sounds: Jump\n", play.Do("wait 200"));
 		play.Teleport(0f, 40f);
 		play.Spawn(play.Ground.EnemyLowPrefav, 1.45f, 0f);

@@ -25,8 +25,7 @@ public class RunTests
 	[Fact]
 	public void PlatformsLeftBehindJumpAheadAndChangeTextureWithDistance()
 	{
-		Play play = new Play();
-		play.Do("wait 1", "click Title", "wait 1");
+		Play play = Play.Running(1);
 		Transform first = play.Ground.transform;
 		play.Teleport(61f, 60f);
 		play.Do("wait 1");
@@ -82,8 +81,7 @@ public class RunTests
 	[Fact]
 	public void ReplayPutsTheHeroCameraAndPlatformsBackAndShowsTheTitle()
 	{
-		Play play = new Play();
-		play.Do("wait 1", "click Title", "wait 1");
+		Play play = Play.Running(1);
 		Transform first = play.Ground.transform;
 		play.Teleport(80f, 30f);
 		play.Do("wait 2");
