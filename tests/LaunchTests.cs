@@ -44,4 +44,22 @@ public class LaunchTests
 		play.Do("wait 1");
 		Assert.Null(GameObject.Find("Splash"));
 	}
+
+	[Fact]
+	public void CommandsThatCannotRunAreSaidAndChangeNothing()
+	{
+		Play play = new Play();
+		PlayerPrefs.SetInt("CubeLv", 2);
+		play.Do("wait 1");
+		Material title = play.Scene.Controls["Title"].GetComponent<Image>().material;
+		float alpha = title.color.a;
+		Assert.Equal("unknown command: jump\n", play.Do("jump"));
+		Assert.Equal("unknown command: press Q\n", play.Do("press Q"));
+		Assert.Equal("no button Start\n", play.Do("click Start"));
+		Assert.Equal("Delete is hidden\n", play.Do("click Delete"));
+		Assert.Equal("ResetBtn is disabled\n", play.Do("click ResetBtn"));
+		Assert.Equal("PauseBtn takes no down\n", play.Do("down PauseBtn"));
+		Assert.Equal(alpha, title.color.a);
+		Assert.False(CubeScript.GravityActive);
+	}
 }
