@@ -19,6 +19,9 @@ public sealed class Play
 
 	static Play()
 	{
+		if (Directory.Exists(Saves)) {
+			Directory.Delete(Saves, true);
+		}
 		foreach (Type t in typeof(GameManager).Assembly.GetTypes()) {
 			if (t.IsSubclassOf(typeof(MonoBehaviour))) {
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)) {
@@ -29,7 +32,8 @@ public sealed class Play
 	}
 
 	public readonly GameScene Scene;
-	public readonly string DataPath = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+	static readonly string Saves = Path.Combine(Path.GetTempPath(), "game-tests");
+	public readonly string DataPath = Path.Combine(Saves, Guid.NewGuid().ToString("N"));
 
 	public Play(int seed = 1, string dataPath = null)
 	{
