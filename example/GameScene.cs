@@ -267,8 +267,7 @@ public class GameScene
 			return "no button " + name;
 		}
 		Button button = o.GetComponent<Button>();
-		Image image = o.GetComponent<Image>();
-		if (!o.activeInHierarchy || (image != null && !image.enabled)) {
+		if (!Visible(o)) {
 			return name + " is hidden";
 		}
 		if (button != null && !button.interactable) {
@@ -306,8 +305,7 @@ public class GameScene
 		List<string> shown = new List<string>();
 		foreach (KeyValuePair<string, GameObject> c in Controls) {
 			Button button = c.Value.GetComponent<Button>();
-			Image image = c.Value.GetComponent<Image>();
-			if (c.Value.activeInHierarchy && (image == null || image.enabled)) {
+			if (Visible(c.Value)) {
 				shown.Add(button != null && !button.interactable ? c.Key + "(disabled)" : c.Key);
 			}
 		}
@@ -320,6 +318,13 @@ public class GameScene
 			AudioSource.played.Clear();
 		}
 		return string.Join("\n", lines) + "\n\n";
+	}
+
+	/// <summary>Active in the hierarchy, with its image, where it has one, turned on.</summary>
+	static bool Visible(GameObject o)
+	{
+		Image image = o.GetComponent<Image>();
+		return o.activeInHierarchy && (image == null || image.enabled);
 	}
 
 	static GameObject Make(string name, Transform parent, string tag)

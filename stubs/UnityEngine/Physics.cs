@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine's physics (Rigidbody, BoxCollider, Collision, ForceMode): plain
-// boxes that ignore rotation, gravity, velocity, and the collision messages that the scripts use.
+// Stand-in for the Unity engine's physics (Rigidbody, BoxCollider, Collision, ForceMode): gravity
+// and velocity, plain boxes that ignore rotation, and the collision messages that the scripts use.
 // A body that runs into a collider without a rigidbody is pushed back out, as it would rest on it.
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,6 @@
 // Stand-in for Unity's UI (UnityEngine.UI Text, Button, Image, RawImage, and the UnityEvent of a
-// button's onClick): they hold what the scripts set. Nothing is drawn; the host reads them.
+// button's onClick): they hold what the scripts set. Nothing is drawn; the host reads them. Also
+// the SceneManagement namespace, which a script names and calls nothing in.
 using System.Collections.Generic;
 
 namespace UnityEngine.Events
