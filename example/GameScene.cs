@@ -198,7 +198,7 @@ public class GameScene
 		gm.HeroImage.AddComponent<RawImage>();
 		gm.HeroImage.AddComponent<HeroImageScript>();
 		gm.EquipPanel = Make("EquipPanel", ui, "Untagged");
-		CanvasScript equip = gm.EquipPanel.AddComponent<CanvasScript>();
+		CanvasScript equip = canvas.AddComponent<CanvasScript>();
 		gm.NewText = Label("NewText", gm.EquipPanel.transform);
 		UnityAction[] choose = { equip.OnEquipA, equip.OnEquipB, equip.OnEquipC, equip.OnEquipD, equip.OnEquipE, equip.OnEquipF, equip.OnEquipG, equip.OnEquipH };
 		Button[] buttons = new Button[8];

@@ -88,6 +88,9 @@ public class MenuTests
 		Assert.Equal(0, PlayerPrefs.GetInt("BestDist", 800));
 		Assert.Equal(0, PlayerPrefs.GetInt("EquipE", 1));
 		Assert.Equal(0f, PlayerPrefs.GetFloat("EquipNum", 4f));
+		play.Do("wait 1");
+		Assert.Equal(0f, GameObject.Find("Body").GetComponent<MeshFilter>().mesh.uv[0].y);
+		Assert.Equal(new Vector3(3.6f, 0.2f, 0.4f), GameObject.Find("CubladeE").transform.localScale);
 	}
 
 	[Fact]
