@@ -22,9 +22,11 @@ public class GameScene
 	readonly Dictionary<string, UnityAction> downs = new Dictionary<string, UnityAction>();
 	readonly Dictionary<string, UnityAction> ups = new Dictionary<string, UnityAction>();
 	readonly List<Text> texts = new List<Text>();
+	readonly EventSystem events;
 
 	public GameScene()
 	{
+		events = Make("EventSystem", null, "Untagged").AddComponent<EventSystem>();
 		GameObject dead = Particle("ParticleDead"), beat = Particle("ParticleBeat");
 		GameObject hit = Particle("ParticleHit"), dmg = Particle("ParticleDmg");
 		GameObject arrow = Body("Arrow", "CubladeArrow", 0.4f, true);
@@ -278,14 +280,14 @@ public class GameScene
 		if ((verb == "down" && down == null) || (verb == "up" && up == null)) {
 			return name + " takes no " + verb;
 		}
-		if (verb != "up") {
-			down?.Invoke();
+		if (verb != "up" && down != null) {
+			events.Queue(down);
 		}
-		if (verb != "down") {
-			up?.Invoke();
+		if (verb != "down" && up != null) {
+			events.Queue(up);
 		}
-		if (verb == "click") {
-			button?.onClick.Invoke();
+		if (verb == "click" && button != null) {
+			events.Queue(button.onClick.Invoke);
 		}
 		return null;
 	}

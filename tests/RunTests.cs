@@ -97,6 +97,15 @@ public class RunTests
 		Assert.Contains("buttons: Title Left Right", screen);
 		Assert.Contains("ScoreText: 80m | NEW BEST 80m | TOTAL 80m\n", screen);
 		Assert.Equal(0f, GameObject.Find("Darkness").transform.localPosition.x + 150f);
+		play.Do("click Title", "wait 1");
+		play.Teleport(25f, 3f);
+		play.Do("wait 3000");
+		Assert.True(CubeScript.DeadActive);
+		Assert.InRange(GameObject.Find("Darkness").transform.localPosition.x, 15f, 25f);
+		screen = play.Do("click ResetBtn");
+		Assert.False(CubeScript.DeadActive);
+		Assert.Equal(new Vector3(0f, 52f, 0f), play.Hero);
+		Assert.DoesNotContain("Dead", screen);
 	}
 
 	[Fact]
