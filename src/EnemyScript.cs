@@ -274,6 +274,7 @@ public class EnemyScript : MonoBehaviour
         }else if(other.gameObject.tag == "FriendsDmgArea")
         {
             GameManager.FriendOutSeActive = true; 
+            GameManager.ActorNum--;
             Instantiate( ParticleDmgPrefav,base.gameObject.transform.localPosition,Quaternion.identity);         
             Destroy(other.gameObject.transform.parent.gameObject);
         }else if(other.gameObject.tag == "Ground")

@@ -48,6 +48,7 @@ public class FireCubeScript : MonoBehaviour
         }else if(other.gameObject.tag == "FriendsDmgArea")
         {            
             GameManager.FriendOutSeActive = true;
+            GameManager.ActorNum--;
             Instantiate( ParticleDmgPrefav,base.gameObject.transform.localPosition,Quaternion.identity);            
             Destroy(other.gameObject.transform.parent.gameObject);
             Destroy(base.gameObject);
