@@ -28,7 +28,7 @@ public class EnemyScript : MonoBehaviour
         float SubuPoint = 0f;
         float PointC = 1f;
         float PointD = 2f;
-        if(base.gameObject.transform.localScale.x > 3f)
+        if(gameObject.transform.localScale.x > 3f)
         {
             SubuPoint = 2f;
             PointC = 3f;
@@ -119,7 +119,7 @@ public class EnemyScript : MonoBehaviour
 	// Use this for initialization
 	void Start () {
 
-        MeshFilter meshFilter = base.gameObject.GetComponent<MeshFilter>();        
+        MeshFilter meshFilter = gameObject.GetComponent<MeshFilter>();        
         // The array must be filled in Awake first; assigning it here replaces all 24 mesh UVs, so
         // the mesh needs exactly 24 vertices.
         meshFilter.mesh.uv = uv;   
@@ -130,7 +130,7 @@ public class EnemyScript : MonoBehaviour
         // Health is multiplied by LvPoint before LvPoint is changed below, so the order of these
         // lines matters.
         HealthPoint = HealthPoint * LvPoint; 
-        if(base.gameObject.transform.localScale.x > 3f)
+        if(gameObject.transform.localScale.x > 3f)
         {  
             HealthPoint = HealthPoint * RepeatCt;       
             // For large enemies with LvPoint 1 and RepeatCt 3 the reward becomes (1 + 3) * 2 = 8.
@@ -143,7 +143,7 @@ public class EnemyScript : MonoBehaviour
 
         // Falling below -30 removes the enemy without any reward, though it still lowers the actor
         // count.
-        if(base.gameObject.transform.localPosition.y < -30f)
+        if(gameObject.transform.localPosition.y < -30f)
         {
             GameManager.ActorNum--;
             if(!CubeScript.DeadActive && CubeScript.GravityActive)
@@ -151,11 +151,11 @@ public class EnemyScript : MonoBehaviour
                 GameManager.EnemyHpClearCt = 30;
             }
             // Scale 8 marks the final boss; falling off before it is beaten resets the boss state.
-            if(base.gameObject.transform.localScale.x == 8f && GameManager.DefeatLastBoss < 2)
+            if(gameObject.transform.localScale.x == 8f && GameManager.DefeatLastBoss < 2)
             {
                 GameManager.DefeatLastBoss = 0;
             }
-            Destroy(base.gameObject);
+            Destroy(gameObject);
         }       
 	}
 
@@ -169,38 +169,38 @@ public class EnemyScript : MonoBehaviour
 
         // Velocity is reset on every contact, so the steering below always starts from -0.2 and
         // the speed checks always pass.
-        base.gameObject.GetComponent<Rigidbody>().velocity = new Vector3(-0.2f, 0f, 0f);        
+        gameObject.GetComponent<Rigidbody>().velocity = new Vector3(-0.2f, 0f, 0f);        
         if(MovePattern == 1)
         {
-            if(base.gameObject.GetComponent<Rigidbody>().velocity.x > -1f)
+            if(gameObject.GetComponent<Rigidbody>().velocity.x > -1f)
             {
-                base.gameObject.GetComponent<Rigidbody>().velocity = base.gameObject.GetComponent<Rigidbody>().velocity + new Vector3(-10f, 0f, 0f);
+                gameObject.GetComponent<Rigidbody>().velocity = gameObject.GetComponent<Rigidbody>().velocity + new Vector3(-10f, 0f, 0f);
             }
         }else if(MovePattern == 2)
         {
-            if(CubeScript.MovePastPos < base.gameObject.transform.localPosition.x)
+            if(CubeScript.MovePastPos < gameObject.transform.localPosition.x)
             {
-                if(base.gameObject.GetComponent<Rigidbody>().velocity.x > -1f)
+                if(gameObject.GetComponent<Rigidbody>().velocity.x > -1f)
                 {
-                    base.gameObject.GetComponent<Rigidbody>().velocity = base.gameObject.GetComponent<Rigidbody>().velocity + new Vector3(-10f, 0f, 0f);
+                    gameObject.GetComponent<Rigidbody>().velocity = gameObject.GetComponent<Rigidbody>().velocity + new Vector3(-10f, 0f, 0f);
                 }
-            }else if(CubeScript.MovePastPos > base.gameObject.transform.localPosition.x)
+            }else if(CubeScript.MovePastPos > gameObject.transform.localPosition.x)
             {
-                if(base.gameObject.GetComponent<Rigidbody>().velocity.x < 1f)
+                if(gameObject.GetComponent<Rigidbody>().velocity.x < 1f)
                 {
-                    base.gameObject.GetComponent<Rigidbody>().velocity = base.gameObject.GetComponent<Rigidbody>().velocity + new Vector3(10f, 0f, 0f);
+                    gameObject.GetComponent<Rigidbody>().velocity = gameObject.GetComponent<Rigidbody>().velocity + new Vector3(10f, 0f, 0f);
                 }
             }
         }else if(MovePattern == 3)
         {
             // Pattern 3 aims 20 units behind its own position; at exactly that point it gets no
             // push.
-            if(CubeScript.MovePastPos < base.gameObject.transform.localPosition.x - 20f)
+            if(CubeScript.MovePastPos < gameObject.transform.localPosition.x - 20f)
             {
-                base.gameObject.GetComponent<Rigidbody>().velocity = base.gameObject.GetComponent<Rigidbody>().velocity + new Vector3(-7f, 0f, 0f);
-            }else if(CubeScript.MovePastPos > base.gameObject.transform.localPosition.x - 20f)
+                gameObject.GetComponent<Rigidbody>().velocity = gameObject.GetComponent<Rigidbody>().velocity + new Vector3(-7f, 0f, 0f);
+            }else if(CubeScript.MovePastPos > gameObject.transform.localPosition.x - 20f)
             {
-                base.gameObject.GetComponent<Rigidbody>().velocity = base.gameObject.GetComponent<Rigidbody>().velocity + new Vector3(7f, 0f, 0f);
+                gameObject.GetComponent<Rigidbody>().velocity = gameObject.GetComponent<Rigidbody>().velocity + new Vector3(7f, 0f, 0f);
             }
         }
         
@@ -217,7 +217,7 @@ public class EnemyScript : MonoBehaviour
                 PlayerPrefs.SetInt("CubeNinjaExp", GameManager.CubeNinjaExp);
                 EnemyName = EnemyName + "! d";                
             }else{
-                base.gameObject.GetComponent<Rigidbody>().AddForce(0f, 100f, 0f);            
+                gameObject.GetComponent<Rigidbody>().AddForce(0f, 100f, 0f);            
             }
         }else if(other.gameObject.tag == "CubladeArrow" && HealthPoint > 0)//倒せる場合だけ表示   
         {
@@ -228,7 +228,7 @@ public class EnemyScript : MonoBehaviour
                 PlayerPrefs.SetInt("CubeArcherExp", GameManager.CubeArcherExp);       
                 EnemyName = EnemyName + "! c"; 
             }else{
-                base.gameObject.GetComponent<Rigidbody>().AddForce(0f, 200f, 0f);
+                gameObject.GetComponent<Rigidbody>().AddForce(0f, 200f, 0f);
             }
         }else if(other.gameObject.tag == "CubladeLance" && HealthPoint > 0)//倒せる場合だけ表示   
         {
@@ -239,7 +239,7 @@ public class EnemyScript : MonoBehaviour
                 PlayerPrefs.SetInt("CubeLancerExp", GameManager.CubeLancerExp);   
                 EnemyName = EnemyName + "! b";                   
             }else{
-                base.gameObject.GetComponent<Rigidbody>().AddForce(0f, 600f, 0f);
+                gameObject.GetComponent<Rigidbody>().AddForce(0f, 600f, 0f);
             }
         }else if(other.gameObject.tag == "CubladeEdge" && HealthPoint > 0)//倒せる場合だけ表示   
         {
@@ -251,7 +251,7 @@ public class EnemyScript : MonoBehaviour
                 PlayerPrefs.SetInt("CubeExp", GameManager.CubeExp); 
                 EnemyName = EnemyName + "! a";                 
             }else{
-                base.gameObject.GetComponent<Rigidbody>().AddForce(0f, 400f, 0f);
+                gameObject.GetComponent<Rigidbody>().AddForce(0f, 400f, 0f);
             }
         } else if(other.gameObject.tag == "FireCube" && HealthPoint > 0)//倒せる場合だけ表示   
         {
@@ -262,7 +262,7 @@ public class EnemyScript : MonoBehaviour
                 PlayerPrefs.SetInt("CubeExp", GameManager.CubeExp);   
                 EnemyName = EnemyName + "! a";                   
             }else{
-                base.gameObject.GetComponent<Rigidbody>().AddForce(0f, 400f, 0f);
+                gameObject.GetComponent<Rigidbody>().AddForce(0f, 400f, 0f);
             }
             // The fire cube is destroyed whether or not it killed.
             Destroy(other.gameObject);
@@ -275,16 +275,16 @@ public class EnemyScript : MonoBehaviour
         {
             GameManager.FriendOutSeActive = true; 
             GameManager.ActorNum--;
-            Instantiate( ParticleDmgPrefav,base.gameObject.transform.localPosition,Quaternion.identity);         
+            Instantiate( ParticleDmgPrefav,gameObject.transform.localPosition,Quaternion.identity);         
             Destroy(other.gameObject.transform.parent.gameObject);
         }else if(other.gameObject.tag == "Ground")
         {            
-            base.gameObject.GetComponent<Rigidbody>().AddForce(0f, JumpNum, 0f);
+            gameObject.GetComponent<Rigidbody>().AddForce(0f, JumpNum, 0f);
         }else if(other.gameObject.tag == "Cube" || other.gameObject.tag == "Friends")
         {            
             GameManager.JumpSeActive = true;
         }else if(other.gameObject.tag != "Enemy"){            
-            Instantiate( ParticleHitPrefav,base.gameObject.transform.localPosition,Quaternion.identity);            
+            Instantiate( ParticleHitPrefav,gameObject.transform.localPosition,Quaternion.identity);            
         } 
         
         //ラスボス戦    
@@ -301,10 +301,10 @@ public class EnemyScript : MonoBehaviour
             Dmg = 0;
 
             GameManager.ActorNum--;
-            if(base.gameObject.transform.localScale.x > 3f)
+            if(gameObject.transform.localScale.x > 3f)
             {
                 GameManager.BossOutSeActive = true;
-                Instantiate( ParticleBeatPrefav,base.gameObject.transform.localPosition,Quaternion.identity);
+                Instantiate( ParticleBeatPrefav,gameObject.transform.localPosition,Quaternion.identity);
             }else{            
                 GameManager.BeatSeActive = true;
             }
@@ -313,12 +313,12 @@ public class EnemyScript : MonoBehaviour
             {
                 GameManager.EnemyStr = string.Empty;  
             }else{
-                if(base.gameObject.transform.localScale.x == 8f)
+                if(gameObject.transform.localScale.x == 8f)
                 {  
                     GameManager.EnemyStr = "BEAT FINAL BOSS! CONGRATS! +" + LvPoint.ToString() + "EXP  ";                      
                     GameManager.DefeatLastBoss = 2;
                     GameManager.EnemyHpClearCt = 210;
-                }else if(base.gameObject.transform.localScale.x > 3f && GameManager.EnemyHpClearCt < 120)
+                }else if(gameObject.transform.localScale.x > 3f && GameManager.EnemyHpClearCt < 120)
                 {                  
                     GameManager.EnemyStr = "DEFEAT " + EnemyName + "+" + LvPoint.ToString() + "EXP  "; 
                     GameManager.EnemyHpClearCt = 120;
@@ -331,7 +331,7 @@ public class EnemyScript : MonoBehaviour
             }
             // The reward was already added in the weapon branch, so this only handles the message
             // and removal.
-            Destroy(base.gameObject);
+            Destroy(gameObject);
 
         }else if(Dmg > 0){
 

@@ -14,20 +14,20 @@ public class FireCubeScript : MonoBehaviour
         
         FireHp = 5;
         // It is launched toward the player's position and downward, once, at spawn.
-        if(base.gameObject.transform.localPosition.x > CubeScript.MovePastPos)
+        if(gameObject.transform.localPosition.x > CubeScript.MovePastPos)
         {
-            base.gameObject.GetComponent<Rigidbody>().AddForce(-1600f, -600f, 0f);
+            gameObject.GetComponent<Rigidbody>().AddForce(-1600f, -600f, 0f);
         }else{
-            base.gameObject.GetComponent<Rigidbody>().AddForce( 1600f, -600f, 0f);
+            gameObject.GetComponent<Rigidbody>().AddForce( 1600f, -600f, 0f);
         }
     }
 	
 	// Update is called once per frame
 	void Update () {
 	
-        if(base.gameObject.transform.localPosition.y < -30f)
+        if(gameObject.transform.localPosition.y < -30f)
         {
-            Destroy(base.gameObject);
+            Destroy(gameObject);
         }
 	}
 
@@ -37,21 +37,21 @@ public class FireCubeScript : MonoBehaviour
         FireHp--;
         if(FireHp < 1)
         {
-            Destroy(base.gameObject);
+            Destroy(gameObject);
         }
 
         if(other.gameObject.tag == "CubeDmgArea")
         {   
             CubeScript.DeadActive = true;
-            Destroy(base.gameObject);
+            Destroy(gameObject);
             
         }else if(other.gameObject.tag == "FriendsDmgArea")
         {            
             GameManager.FriendOutSeActive = true;
             GameManager.ActorNum--;
-            Instantiate( ParticleDmgPrefav,base.gameObject.transform.localPosition,Quaternion.identity);            
+            Instantiate( ParticleDmgPrefav,gameObject.transform.localPosition,Quaternion.identity);            
             Destroy(other.gameObject.transform.parent.gameObject);
-            Destroy(base.gameObject);
+            Destroy(gameObject);
         }        
     }    
     

@@ -35,12 +35,12 @@ public class FireThrowScript : MonoBehaviour
             GameManager.FireSeActive = true;
             ThrowCt = Random.Range(30, 120);
             // The spawn point sits 6 units to the side facing the player and 7 above the thrower.
-            float ThrowPoint = base.gameObject.transform.localPosition.x - 6f;
-            if(base.gameObject.transform.localPosition.x < CubeScript.MovePastPos)
+            float ThrowPoint = gameObject.transform.localPosition.x - 6f;
+            if(gameObject.transform.localPosition.x < CubeScript.MovePastPos)
             {
-                ThrowPoint = base.gameObject.transform.localPosition.x + 6f;
+                ThrowPoint = gameObject.transform.localPosition.x + 6f;
             }
-            Instantiate( FireCubePrefav, new Vector3(ThrowPoint, base.gameObject.transform.localPosition.y + 7f, 0f), Quaternion.identity);            
+            Instantiate( FireCubePrefav, new Vector3(ThrowPoint, gameObject.transform.localPosition.y + 7f, 0f), Quaternion.identity);            
         }          
     }        
     
