@@ -1,6 +1,4 @@
 using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
 
 /// <summary>
 /// Drives one enemy: picks its name and atlas cell from scale and PointA, scales health and reward

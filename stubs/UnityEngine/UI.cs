@@ -1,6 +1,5 @@
 // Stand-in for Unity's UI (UnityEngine.UI Text, Button, Image, RawImage, and the UnityEvent of a
-// button's onClick): they hold what the scripts set. Nothing is drawn; the host reads them. Also
-// the SceneManagement namespace, which a script names and calls nothing in.
+// button's onClick): they hold what the scripts set. Nothing is drawn; the host reads them.
 using System.Collections.Generic;
 
 namespace UnityEngine.Events
@@ -49,13 +48,5 @@ namespace UnityEngine.UI
 	{
 		public Rect uvRect = new Rect(0f, 0f, 1f, 1f);
 		public Color color = new Color(1f, 1f, 1f, 1f);
-	}
-}
-
-namespace UnityEngine.SceneManagement
-{
-	/// <summary>The scripts name this namespace and call nothing in it.</summary>
-	public static class SceneManager
-	{
 	}
 }
