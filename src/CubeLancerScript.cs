@@ -15,8 +15,8 @@ public class CubeLancerScript : MonoBehaviour {
 	void Start () {
 		GameManager.ActorNum++;
 		// Half the time, spawning while the hero is dead starts the dash at 33.
-		int AddActive= Random.Range(0, 4);
-		if(AddActive<2 && CubeScript.DeadActive){
+		int DashRnd= Random.Range(0, 4);
+		if(DashRnd<2 && CubeScript.DeadActive){
 			MoveSpeedNum=33;
 		}
 	}
@@ -31,12 +31,12 @@ public class CubeLancerScript : MonoBehaviour {
             MoveSpeedNum = 18.0f;
         } else if (MoveSpeedNum < 32.0f) {
             // Each frame there is a 3 in 33 chance to pick a new wander speed of -30, 30 or stop.
-            int NCt = Random.Range(0, 33);
-            if (NCt == 2) {
+            int WanderRnd = Random.Range(0, 33);
+            if (WanderRnd == 2) {
                 MoveSpeedNum = -30;
-            } else if (NCt == 1) {
+            } else if (WanderRnd == 1) {
                 MoveSpeedNum = 30;
-            } else if (NCt == 0) {
+            } else if (WanderRnd == 0) {
                 MoveSpeedNum = 0;
 
             }
@@ -81,8 +81,8 @@ public class CubeLancerScript : MonoBehaviour {
 
 		if(other.gameObject.tag=="Ground" && CubeScript.DeadActive){
 			// While the hero is dead, a ground hit has a 2 in 80 chance to start a dash.
-			int AddActive= Random.Range(0, 80);
-			if(AddActive<2){
+			int DashRnd= Random.Range(0, 80);
+			if(DashRnd<2){
 			MoveSpeedNum=33;
 			}
 		}else if(MoveSpeedNum>32){

@@ -96,9 +96,9 @@ public class CubeSpinBodyScript : MonoBehaviour {
 			GameManager.SonicUseActive=true;
 			
 			
-			float Lfloat=1;
+			float DirNum=1;
 			if(CubeScript.GoLeft){
-				Lfloat=-1;
+				DirNum=-1;
 			this.gameObject.transform.localEulerAngles=new Vector3(0,0,180);
 			}else{
 				this.gameObject.transform.localEulerAngles=new Vector3(0,0,0);
@@ -106,10 +106,10 @@ public class CubeSpinBodyScript : MonoBehaviour {
 			// Builds a V of 63 pieces, 32 up and 31 down, spreading 0.2 units per step, tip 4.8
 			// units ahead in the facing direction.
 			for(int x=0; x<32; x++){
-				Instantiate(SonicEdge, new Vector3(this.gameObject.transform.position.x-x/5.0f*Lfloat+0.6f*8.0f*Lfloat,this.gameObject.transform.position.y+x/5.0f,0),Quaternion.identity);
+				Instantiate(SonicEdge, new Vector3(this.gameObject.transform.position.x-x/5.0f*DirNum+0.6f*8.0f*DirNum,this.gameObject.transform.position.y+x/5.0f,0),Quaternion.identity);
 				// The x of 0 row is centred, so it is placed only once.
 				if(x>0){
-				Instantiate(SonicEdge, new Vector3(this.gameObject.transform.position.x-x/5.0f*Lfloat+0.6f*8.0f*Lfloat,this.gameObject.transform.position.y-x/5.0f,0),Quaternion.identity);
+				Instantiate(SonicEdge, new Vector3(this.gameObject.transform.position.x-x/5.0f*DirNum+0.6f*8.0f*DirNum,this.gameObject.transform.position.y-x/5.0f,0),Quaternion.identity);
 				}
 			}
 			
